@@ -1835,9 +1835,9 @@ namespace Mellaria
                     // The two fading layers use complementary alphas, clamped to 0 to 255 because
                     // the step can overshoot. For example, after 26 steps mAlphaValue is 260 and
                     // draws as 255.
-                    spriteBatch.Draw(nextLevelTexture, new Rectangle(0, 0, GraphicsDevice.Viewport.Width, GraphicsDevice.Viewport.Height), new Color(255, 255, 255, (byte)MathHelper.Clamp(mAlphaValue, 0, 255)));
+                    spriteBatch.Draw(nextLevelTexture, new Rectangle(0, 0, GraphicsDevice.Viewport.Width, GraphicsDevice.Viewport.Height), new Color(255, 255, 255, MathHelper.Clamp(mAlphaValue, 0, 255)));
 
-                    spriteBatch.Draw(foregroundTexture, new Rectangle(0, 0, GraphicsDevice.Viewport.Width, GraphicsDevice.Viewport.Height), new Color(255, 255, 255, (byte)MathHelper.Clamp(mAlphaValue2, 0, 255)));
+                    spriteBatch.Draw(foregroundTexture, new Rectangle(0, 0, GraphicsDevice.Viewport.Width, GraphicsDevice.Viewport.Height), new Color(255, 255, 255, MathHelper.Clamp(mAlphaValue2, 0, 255)));
                     spriteBatch.End();
                     break;
 
@@ -1866,8 +1866,8 @@ namespace Mellaria
                     spriteBatch.Begin();
                     spriteBatch.Draw(backgroundTexture, new Rectangle(0, 0, GraphicsDevice.Viewport.Width, GraphicsDevice.Viewport.Height), Color.White);
 
-                     spriteBatch.Draw(nextLevelTexture, new Rectangle(0, 0, GraphicsDevice.Viewport.Width, GraphicsDevice.Viewport.Height), new Color(255, 255, 255, (byte)MathHelper.Clamp(mAlphaValue, 0, 255))); 
-                     spriteBatch.Draw(foregroundTexture, new Rectangle(0, 0, GraphicsDevice.Viewport.Width, GraphicsDevice.Viewport.Height), new Color(255, 255, 255, (byte)MathHelper.Clamp(mAlphaValue2, 0, 255)));
+                     spriteBatch.Draw(nextLevelTexture, new Rectangle(0, 0, GraphicsDevice.Viewport.Width, GraphicsDevice.Viewport.Height), new Color(255, 255, 255, MathHelper.Clamp(mAlphaValue, 0, 255))); 
+                     spriteBatch.Draw(foregroundTexture, new Rectangle(0, 0, GraphicsDevice.Viewport.Width, GraphicsDevice.Viewport.Height), new Color(255, 255, 255, MathHelper.Clamp(mAlphaValue2, 0, 255)));
 
                     spriteBatch.End();
                     break;
@@ -1957,8 +1957,8 @@ namespace Mellaria
                     spriteBatch.Begin();
                     spriteBatch.Draw(backgroundTexture, new Rectangle(0, 0, GraphicsDevice.Viewport.Width, GraphicsDevice.Viewport.Height), Color.White);
 
-                     spriteBatch.Draw(gameoverTexture, new Rectangle(0, 0, GraphicsDevice.Viewport.Width, GraphicsDevice.Viewport.Height), new Color(255, 255, 255, (byte)MathHelper.Clamp(mAlphaValue, 0, 255))); 
-                     spriteBatch.Draw(foregroundTexture, new Rectangle(0, 0, GraphicsDevice.Viewport.Width, GraphicsDevice.Viewport.Height), new Color(255, 255, 255, (byte)MathHelper.Clamp(mAlphaValue2, 0, 255)));
+                     spriteBatch.Draw(gameoverTexture, new Rectangle(0, 0, GraphicsDevice.Viewport.Width, GraphicsDevice.Viewport.Height), new Color(255, 255, 255, MathHelper.Clamp(mAlphaValue, 0, 255))); 
+                     spriteBatch.Draw(foregroundTexture, new Rectangle(0, 0, GraphicsDevice.Viewport.Width, GraphicsDevice.Viewport.Height), new Color(255, 255, 255, MathHelper.Clamp(mAlphaValue2, 0, 255)));
 
                     spriteBatch.End();
                     break;
