@@ -1,0 +1,16 @@
+namespace Mellaria
+{
+    using Microsoft.Xna.Framework;
+    using Microsoft.Xna.Framework.Graphics;
+
+    /// <summary>
+    /// A medium demon, split into three small ones when shot.
+    /// </summary>
+    public class MediumSprite : Sprite
+    {
+        public MediumSprite(Texture2D textureImage, Vector2 position, Point frameSize, int collisionOffset, Point currentFrame, Point sheetSize, Vector2 speed, string collisionCueName, int scoreValue)
+            : base(textureImage, position, frameSize, collisionOffset, currentFrame, sheetSize, speed, collisionCueName, scoreValue)
+        {
+        }
+    }
+}
