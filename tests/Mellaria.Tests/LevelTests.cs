@@ -22,6 +22,15 @@ namespace Mellaria.Tests
             }
         }
 
+        // A boss stage whose boss, the first kind, starts at the left moving right.
+        static void BossStage(Game1 game)
+        {
+            Play.Set(game, "f", new Lowest());
+            game.subLevel = game.bossLevel;
+            Play.Manager(game).ClearSprites();
+            Play.Manager(game).Spawn();
+        }
+
         [Fact]
         public void PlayerMovesAndThrowsStarsThatSplitDemonsAndScore()
         {
@@ -159,10 +168,7 @@ namespace Mellaria.Tests
         {
             using (Game1 game = Play.ToLevel())
             {
-                Play.Set(game, "f", new Lowest());
-                game.subLevel = game.bossLevel;
-                Play.Manager(game).ClearSprites();
-                Play.Manager(game).Spawn();
+                BossStage(game);
                 for (int hit = 1; hit <= 9; hit++)
                 {
                     Play.Shoot(game, Play.Sprites(game, "spriteList").Single(s => s.scoreValue == 1));
@@ -181,10 +187,7 @@ namespace Mellaria.Tests
         {
             using (Game1 game = Play.ToLevel())
             {
-                Play.Set(game, "f", new Lowest());
-                game.subLevel = game.bossLevel;
-                Play.Manager(game).ClearSprites();
-                Play.Manager(game).Spawn();
+                BossStage(game);
                 Assert.IsType<BossSprite>(Play.Sprites(game, "spriteList").Single());
                 Play.Frames(game, 252);
                 Assert.Single(Play.Sprites(game, "spriteList").OfType<Seeker>());
