@@ -1,6 +1,8 @@
 namespace Mellaria.Tests
 {
     using System.Linq;
+    using System.Reflection;
+    using Microsoft.Xna.Framework.Content;
     using Microsoft.Xna.Framework.Graphics;
     using Xunit;
 
@@ -25,6 +27,11 @@ namespace Mellaria.Tests
                 {
                     game.Content.Load<Texture2D>(name);
                 }
+                // The game's own Video (the stand-in) shares its name with MonoGame's, so it is named here.
+                MethodInfo loadVideo = typeof(ContentManager).GetMethod("Load")
+                    .MakeGenericMethod(typeof(Game1).Assembly.GetType("Microsoft.Xna.Framework.Media.Video"));
+                loadVideo.Invoke(game.Content, new object[] { "Videos\\splash" });
+                loadVideo.Invoke(game.Content, new object[] { "Videos\\intro" });
                 game.Content.Load<SpriteFont>(@"fonts\arial");
                 game.Content.Load<SpriteFont>(@"fonts\comic");
                 Assert.Equal(9 * 184, game.Content.Load<Texture2D>(@"images\bossmist").Width);
