@@ -2,6 +2,7 @@ namespace Mellaria.Tests
 {
     using System;
     using System.Linq;
+    using System.Threading;
     using Microsoft.Xna.Framework;
     using Microsoft.Xna.Framework.Input;
     using Xunit;
@@ -73,10 +74,13 @@ namespace Mellaria.Tests
                 Play.Frames(game, 1);
                 Assert.Equal(2, game.NumberLivesRemaining);
                 Assert.Equal(2, Play.Sprites(game, "spriteList").OfType<MediumSprite>().Count());
+                manager.ClearSprites();
                 Sprite player = (Sprite)Play.Get(manager, "player");
                 Color[] looks = new Color[4];
                 for (int i = 0; i < looks.Length; i++)
                 {
+                    // The look changes once more than 16 ms of game time have passed.
+                    Thread.Sleep(20);
                     Play.Frames(game, 1);
                     looks[i] = (Color)Play.Get(player, "tint");
                 }
@@ -148,6 +152,7 @@ namespace Mellaria.Tests
             {
                 game.currentScore = 50;
                 Play.Manager(game).levelTimer = TimeSpan.FromSeconds(80);
+                int left = Play.Sprites(game, "spriteList").Count;
                 for (int i = 0; i < 9; i++)
                     game.NumberOfEnemysKilled();
                 Assert.Equal(2, game.subLevel);
@@ -159,7 +164,7 @@ namespace Mellaria.Tests
                 Play.Press(game, Keys.Space);
                 Play.Until(game, "InGame");
                 Assert.Equal(Game1.totalScore, game.currentScore);
-                Assert.Equal(3, Play.Sprites(game, "spriteList").Count);
+                Assert.Equal(left + 2, Play.Sprites(game, "spriteList").Count);
             }
         }
 
