@@ -1153,6 +1153,7 @@ namespace Mellaria
                     // of the level timer is added on top.
                     if (spriteManager.levelTimer.Minutes > 0)
                     { timeMin = 60;}
+                    else { timeMin = 0;}
 
                     timeSec = spriteManager.levelTimer.Seconds;
 

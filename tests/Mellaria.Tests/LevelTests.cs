@@ -165,6 +165,15 @@ namespace Mellaria.Tests
                 Play.Until(game, "InGame");
                 Assert.Equal(Game1.totalScore, game.currentScore);
                 Assert.Equal(left + 2, Play.Sprites(game, "spriteList").Count);
+
+                // Under a minute left on the next level: only the seconds count.
+                int score = game.currentScore;
+                Play.Manager(game).levelTimer = TimeSpan.FromSeconds(40);
+                for (int i = 0; i < 18; i++)
+                    game.NumberOfEnemysKilled();
+                Play.Until(game, "NextLevel");
+                Play.Frames(game, 1);
+                Assert.Equal(score + 40 / 2, Game1.totalScore);
             }
         }
 
