@@ -261,7 +261,7 @@ namespace Mellaria
                     }
 
                 }
-                if (subLevel < bossLevel)
+                else if (subLevel < bossLevel)
                 {
                     soundBank.PlayCue("Cheer");
                     currentLevel = subLevel + (mainLevel * bossLevel);

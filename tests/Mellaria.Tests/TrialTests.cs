@@ -1,7 +1,9 @@
 namespace Mellaria.Tests
 {
     using System;
+    using System.Collections.Generic;
     using System.IO;
+    using Microsoft.Xna.Framework.Audio;
     using Microsoft.Xna.Framework.GamerServices;
     using Xunit;
 
@@ -58,6 +60,9 @@ namespace Mellaria.Tests
                 Assert.Equal(1, game.subLevel);
                 Assert.Equal(5, game.currentLevel);
                 Assert.Equal(2, game.currentLevelEnemies);
+                // One menu track plays on the next-level screen.
+                List<Cue> cues = (List<Cue>)Play.Get(Play.Get(game, "audioEngine"), "ActiveCues");
+                Assert.Single(cues, cue => cue.Name == "Menu" && !cue.IsStopped);
             }
         }
     }
