@@ -411,9 +411,8 @@ namespace Mellaria
 
                     // Rounds the angle to the nearest of 40 sectors of 9 degrees each. For
                     // example, 100 degrees gives (100 + 4.5) / 9 = 11.6, so index 11. Angles from
-                    // 355.5 up to 360 give index 40, which no branch below matches, so that shot
-                    // reuses the previous speed.
-                    index = (int)((degrees + 4.5f) / 9);
+                    // 355.5 up to 360 wrap round to index 0.
+                    index = (int)((degrees + 4.5f) / 9) % 40;
 
                     position = GetPlayerPosition();
 
