@@ -2352,6 +2352,8 @@ namespace Mellaria
                     spriteManager.ClearBullets();
                     spriteManager.ClearSprites();
                     spriteManager.ClearPowerUps();
+                    spriteManager.Enabled = false;
+                    spriteManager.Visible = false;
                     trackCue = soundBank.GetCue("Menu");
                     trackCue.Play();
                     currentGameState = GameState.Start;
@@ -2387,6 +2389,8 @@ namespace Mellaria
                     spriteManager.ClearBullets();
                     spriteManager.ClearSprites();
                     spriteManager.ClearPowerUps();
+                    spriteManager.Enabled = false;
+                    spriteManager.Visible = false;
                     trackCue = soundBank.GetCue("Menu");
                     trackCue.Play();
                     currentGameState = GameState.Start;
