@@ -2296,8 +2296,9 @@ namespace Mellaria
 
                         }
                     });
-                // The loaded values are inserted at the front of the lists, so slots 0 to 9 hold
-                // the stored table.
+                // The loaded values replace the lists, so slots 0 to 9 hold the stored table.
+                HighScores.Clear();
+                HighScoresName.Clear();
                 HighScores.Insert(0,  firstPlace);
                 HighScores.Insert(1, secondPlace);
                 HighScores.Insert(2, thirdPlace);
