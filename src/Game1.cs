@@ -2548,6 +2548,9 @@ namespace Mellaria
             // same console to share the same device.
             SharedSaveDevice saveDevice = new SharedSaveDevice();
 
+            // A device from an earlier Start press is replaced, so it stops updating.
+            this.Components.Remove(SaveDevice as SharedSaveDevice);
+
             // The device must be added to Components so it gets updated and can raise its events.
             this.Components.Add(saveDevice);
 
