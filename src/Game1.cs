@@ -132,12 +132,12 @@ namespace Mellaria
         public int bossLevel = 4;
         private int numberOfEnemysKilled = 0;
         private int numberLivesRemaining = 3;
-        Random f;
+        Random random;
 
         public Random rnd
         {
-            get { return f; }
-            private set { f = value; }
+            get { return random; }
+            private set { random = value; }
         }
 
         public void AddKill()

@@ -26,7 +26,7 @@ namespace Mellaria.Tests
         // A boss stage whose boss, the first kind, starts at the left moving right.
         static void BossStage(Game1 game)
         {
-            Play.Set(game, "f", new Lowest());
+            Play.Set(game, "random", new Lowest());
             game.subLevel = game.bossLevel;
             Play.Manager(game).ClearSprites();
             Play.Manager(game).Spawn();
