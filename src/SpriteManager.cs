@@ -8,7 +8,6 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using Mellaria;
 
 namespace Mellaria
 {
@@ -60,7 +59,7 @@ namespace Mellaria
         int smallSpritePointValue = 2;
 
         private enum bossType {SeekerBoss, BouncingBoss, DroppingBoss}
-        private bossType currentBossType = SpriteManager.bossType.SeekerBoss;
+        private bossType currentBossType = bossType.SeekerBoss;
 
         List<BigSprite> livesList = new List<BigSprite>();
 
@@ -105,12 +104,12 @@ namespace Mellaria
         {
             if (!GamePad.GetState(Game1.currentPlayer).IsConnected)
             {
-                ((Game1)(this.Game)).PauseGame();
+                ((Game1)Game).PauseGame();
             }
 
             if (GamePad.GetState(Game1.currentPlayer).Buttons.Start == ButtonState.Pressed)
             {
-                ((Game1)(Game)).PauseGame();
+                ((Game1)Game).PauseGame();
             }
 
             // Subtracting real elapsed time keeps the countdown independent of frame rate.
@@ -643,7 +642,7 @@ namespace Mellaria
             //Updates the motion of the bullets and checks if they have gone off screen
             for (int x = 0; x < bulletList.Count; x++)
             {
-                Sprite bullet = (Sprite)bulletList[x];
+                Sprite bullet = bulletList[x];
                 bullet.Update(gameTime, Game.GraphicsDevice.Viewport.Bounds);
 
                 // Stars above Viewport.Height - 640 are dropped first. On a 720-pixel viewport
@@ -659,7 +658,7 @@ namespace Mellaria
                 }
                 else
                 {
-                    if (bullet.IsOutOfBounds(this.Game.GraphicsDevice.Viewport.Bounds))
+                    if (bullet.IsOutOfBounds(Game.GraphicsDevice.Viewport.Bounds))
                     {
                         bulletList.RemoveAt(x);
                         x--;
@@ -672,12 +671,12 @@ namespace Mellaria
             {
                 int status = 0;
                 int exitLoop = 0;
-                Sprite bigSprite = (Sprite)spriteList[e];
+                Sprite bigSprite = spriteList[e];
                 bigSprite.Update(gameTime, Game.GraphicsDevice.Viewport.Bounds);
 
                 for (int x = 0; x < bulletList.Count; x++)
                 {
-                    Sprite bullet = (Sprite)bulletList[x];
+                    Sprite bullet = bulletList[x];
                     if (bullet.collisionRect.Intersects(bigSprite.collisionRect))
                     {
                         // exitLoop ensures one enemy is killed by at most one star, even when
@@ -847,7 +846,7 @@ namespace Mellaria
 
             for (int x = 0; x < powerUpList.Count; x++)
             {
-                Sprite powerUp = (Sprite)powerUpList[x];
+                Sprite powerUp = powerUpList[x];
 
                 powerUp.Update(gameTime, Game.GraphicsDevice.Viewport.Bounds);
 
@@ -932,7 +931,7 @@ namespace Mellaria
         {
             for (int x = 0; x < powerUpList.Count; x++)
             {
-                Sprite powerUp = (Sprite)powerUpList[x];
+                Sprite powerUp = powerUpList[x];
 
                 // expire is decremented by the sprite itself, since nothing here changes it. A
                 // negative value marks the pickup for removal.
@@ -1065,7 +1064,7 @@ namespace Mellaria
                 }
 
                 // A boss level also starts with one big demon per mainLevel.
-                for (int x = 0; x < ((Game1)(Game)).mainLevel; x++)
+                for (int x = 0; x < ((Game1)Game).mainLevel; x++)
                 {
                     SpawnEnemy();
                 }
@@ -1181,7 +1180,7 @@ namespace Mellaria
             }
             else
             {
-                for (int x = 0; x < ((Game1)(Game)).currentLevelEnemies; x++)
+                for (int x = 0; x < ((Game1)Game).currentLevelEnemies; x++)
                 {
                     SpawnEnemy();
                 }
