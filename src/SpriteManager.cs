@@ -401,7 +401,7 @@ namespace Mellaria
                     // grows downward, which is why the speed table below negates Y for upward
                     // sectors.
                     radians = (float)Math.Atan2(gamePadState.ThumbSticks.Right.Y, gamePadState.ThumbSticks.Right.X);
-                    float degrees = radians * 180 / 3.1415927f;
+                    float degrees = radians * 180 / MathHelper.Pi;
 
                     if (degrees < 0)
                     {
