@@ -357,13 +357,13 @@ namespace Mellaria
             // SaveHighScores and Draw index slots 0 to 9.
             for (int i = 0; i < 10; i++)
             {
-                HighScores.Add((1000 - (i * 100)));
+                HighScores.Add(1000 - (i * 100));
             }
 
             HighScoresName = new List<string>();
             for (int i = 0; i < 10; i++)
             {
-                HighScoresName.Add(("alex"));
+                HighScoresName.Add("alex");
             }
 
           
