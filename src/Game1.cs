@@ -2620,12 +2620,12 @@ namespace Mellaria
         }
 
         // States
+        /// <summary>
+        /// Top-level screen flow. Each Loading, Ending or Resuming state is a slide or fade
+        /// animation between two resting screens.
+        /// </summary>
         enum GameState
         {
-            /// <summary>
-            /// Top-level screen flow. Each Loading, Ending or Resuming state is a slide or fade
-            /// animation between two resting screens.
-            /// </summary>
             SplashScreen,
             Intro,
             Start,
@@ -2656,40 +2656,40 @@ namespace Mellaria
             Quit
         } 
 
+        /// <summary>
+        /// Pause entries in on-screen order. Up and down wrap between Resume and Quit.
+        /// </summary>
         enum PauseState
         {
-            /// <summary>
-            /// Pause entries in on-screen order. Up and down wrap between Resume and Quit.
-            /// </summary>
             Resume,
             Restart,
             Quit
         }
 
+        /// <summary>
+        /// The two how-to-play panels, shown side by side 1280 pixels apart.
+        /// </summary>
         enum ControlState
         {
-            /// <summary>
-            /// The two how-to-play panels, shown side by side 1280 pixels apart.
-            /// </summary>
             Controls,
             PowerUps
         }
 
+        /// <summary>
+        /// Slide phases for the high-score and credits panels.
+        /// </summary>
         enum MenuFade
         {
-            /// <summary>
-            /// Slide phases for the high-score and credits panels.
-            /// </summary>
             FadingIn,
             FadingOut,
             Finished
         }
 
+        /// <summary>
+        /// Stopped means the panel accepts input. The moving states run the slide.
+        /// </summary>
         enum ControlScreenState
         {
-            /// <summary>
-            /// Stopped means the panel accepts input. The moving states run the slide.
-            /// </summary>
             Stopped,
             MovingLeft,
             MovingRight
